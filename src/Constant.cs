@@ -74,6 +74,7 @@ public class Constant
 
 	public static bool pauseResumeGame(){
 		isPausedVar = !isPausedVar;
+		gameInPauseState = isPausedVar;
 		
 		// 0 while paused, 1 while running. Time.timeScale itself is left unchanged.
 		GAME_TIMESCALE = isPausedVar == true ? 0 : 1;

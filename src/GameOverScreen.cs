@@ -81,6 +81,7 @@ public class GameOverScreen : MonoBehaviour {
 	}
 
 	void onLeaderBoardPressed(){
+		AchievementController.ShowLeaderboard();
 	} 
 
 	void onHomePressed(){
