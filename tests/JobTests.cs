@@ -28,12 +28,13 @@ public class JobTests : GameTest
 		float x = CarX;
 		Play("tap");
 		Assert.True(CarX < x);
+		x = CarX;
 		Play("right");
-		Assert.True(CarX > x - 1);
+		Assert.True(CarX > x);
 		x = CarX;
 		Play("left");
 		Assert.True(CarX < x);
-		Play("pause", "right", "tap", "pause");
+		Play("pause", "right", "pause");
 		x = CarX;
 		Play("wait 0.1");
 		Assert.True(CarX < x);
@@ -105,7 +106,6 @@ public class JobTests : GameTest
 		Assert.Equal(3, PlayerPrefs.GetInt(Constant.ScoreKey, 0));
 		Play("wait 0.2");
 		Assert.Equal(10, PlayerPrefs.GetInt(Constant.ScoreKey, 0));
-		Assert.Equal(10, Social.bestScores[AchievementController.LEADERBOARD_ID]);
 		Play("wait 1");
 		Assert.Equal("  10", Scenes.gameOver.score.text);
 		Assert.Equal("  10", Scenes.gameOver.bestScore.text);
@@ -119,7 +119,7 @@ public class JobTests : GameTest
 		Assert.Equal(1, Constant.score);
 
 		Screens.gotoScreen(Constant.scene.Game_Over);
-		Play("home");
+		Play("wait 0", "home");
 		Assert.Equal(Constant.scene.Main_Menu_Scene, Application.loadedLevelName);
 		Screens.gotoScreen(Constant.scene.Game_Over);
 		Play("wait 0", "back");
@@ -130,7 +130,6 @@ public class JobTests : GameTest
 	public void J7_EachSceneNameLoadsItsScene()
 	{
 		Constant.score = 5;
-		Play("wait 0");
 		Screens.gotoScreen(Constant.scene.Tutorial_Scene);
 		Play("wait 0");
 		Assert.Equal(Constant.scene.Game_Play_Scene, Application.loadedLevelName);

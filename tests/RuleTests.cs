@@ -13,8 +13,9 @@ public class RuleTests : GameTest
 		Screens.gotoScreen(Constant.scene.Game_Over);
 		Play("wait 2.1");
 		Assert.Equal(7, PlayerPrefs.GetInt(Constant.ScoreKey, 0));
-		Assert.Empty(Social.bestScores);
 		Assert.Equal("  7", Scenes.gameOver.bestScore.text);
+		Play("leaderboard");
+		Assert.DoesNotContain("Leaderboard", output.ToString());
 	}
 
 	[Fact]
