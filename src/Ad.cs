@@ -7,13 +7,16 @@ using UnityEngine;
 public class Ad : MonoBehaviour {
   
 	//Centre of our GUI space
-	private float xCentre = Screen.width/2;
-	private float yCentre = Screen.height/2;
+	private float xCentre;
+	private float yCentre;
 	
 	private static string AFW_API_KEY 		= "YOUR_APPTRACKER_API_KEY";
 	private static string LB_INTERSTITIAL_ID= "YOUR_SECTION_ID";
 	
 	void Start() {
+
+		xCentre = Screen.width/2;
+		yCentre = Screen.height/2;
 
 		// Start App Tracker Session
 		AppTrackerAndroid.startSession(AFW_API_KEY);
@@ -26,6 +29,13 @@ public class Ad : MonoBehaviour {
 		
 				
 		
+	}
+	
+	void OnDestroy() {
+		AppTrackerAndroid.onModuleClosedEvent  -= onModuleClosedEvent;
+		AppTrackerAndroid.onModuleFailedEvent  -= onModuleFailedEvent;
+		AppTrackerAndroid.onModuleLoadedEvent  -= onModuleLoadedEvent;
+		AppTrackerAndroid.onModuleCachedEvent  -= onModuleCachedEvent;
 	}
 	
 	void OnGUI(){

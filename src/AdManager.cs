@@ -97,8 +97,9 @@ public class AdManager
 		
 		if (!AdsRemoved) 
         { 
-			// Replaces the shared bannerView with a new top banner each call. Show and Hide act on
-			// whichever one was created last.
+			// Replaces the shared bannerView with a new top banner each call, destroying the old one.
+			if (bannerView != null)
+				bannerView.Destroy();
 			bannerView = new BannerView(AdMob_BannerAd, AdSize.Banner, AdPosition.Top);
 			AdRequest request = new AdRequest.Builder().Build();
 			bannerView.LoadAd (request);
@@ -110,16 +111,17 @@ public class AdManager
 		if (!AdsRemoved) 
         { 
 			Constant.Log("BannerShow");
-			// bannerView is null until RequestAdmobBanner has run. showAdmob wraps this call in a
-			// catch that swallows the exception.
-			bannerView.Show();
+			// bannerView is null until RequestAdmobBanner has run; then there is nothing to show.
+			if (bannerView != null)
+				bannerView.Show();
         }
 	}
 	
 	
 	public static void HideAdmobBanner(){
 	
-		bannerView.Hide ();
+		if (bannerView != null)
+			bannerView.Hide ();
 
 	}
 	

@@ -22,7 +22,7 @@ public class ChangeGamePlayerSprite : MonoBehaviour {
 		if(Constant.gamePlayerSpriteChanged)
 		{
 			tk2dsprite = this.gameObject.GetComponent<tk2dSprite>();
-			int num = Random.Range(0,9);
+			int num = Random.Range(0,characters.Length);
 			tk2dsprite.SetSprite(characters[num]);
 		}
 	}

@@ -16,7 +16,7 @@ public class Screens
 	private static void Game_Play_Scene()
 	{
 		// Set before LoadLevel so the value is already in place when the scene starts.
-		Constant.score = 1;
+		Constant.score = 0;
 	}
 
 	private static void Main_Menu_Scene()

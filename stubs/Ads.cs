@@ -32,6 +32,8 @@ namespace GoogleMobileAds.Api
 		public void Show() { Console.WriteLine("AdMob banner shown"); }
 
 		public void Hide() { Console.WriteLine("AdMob banner hidden"); }
+
+		public void Destroy() { Console.WriteLine("AdMob banner destroyed"); }
 	}
 
 	/// <summary>The game's AdMob interstitial path is unreached: these members only compile.</summary>

@@ -36,8 +36,10 @@ namespace UnityEngine
 			obj.destroyed = true;
 			if (obj is GameObject go) {
 				GameObject.all.Remove(go);
-				foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>())
+				foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>()) {
 					mb.StopAllCoroutines();
+					mb.Call("OnDestroy");
+				}
 			} else if (obj is Component c) {
 				c.gameObject.components.Remove(c);
 				(c as MonoBehaviour)?.StopAllCoroutines();

@@ -46,9 +46,8 @@ public class JobTests : GameTest
 		Scenes.player.roadHalfWidth = 100000;
 		Scenes.spawnManager.carWidth = 0;
 		Play("tap", "wait 5.5");
-		// GamePlayScene starts the score at 1.
-		Assert.Equal(2, Constant.score);
-		Assert.Equal("2", Scenes.hud.scoretxt.text);
+		Assert.Equal(1, Constant.score);
+		Assert.Equal("1", Scenes.hud.scoretxt.text);
 		Assert.Equal(1, PreferencesManager.getAchievementProgress(Constant.NO_OF_TIMES_CAR_DODGED_KEY));
 	}
 
@@ -116,7 +115,7 @@ public class JobTests : GameTest
 		Assert.Contains("Leaderboard YOUR_LEADERBOARD_ID: 10", output.ToString());
 		Play("retry");
 		Assert.Equal(Constant.scene.Game_Play_Scene, Application.loadedLevelName);
-		Assert.Equal(1, Constant.score);
+		Assert.Equal(0, Constant.score);
 
 		Screens.gotoScreen(Constant.scene.Game_Over);
 		Play("wait 0", "home");
@@ -139,7 +138,7 @@ public class JobTests : GameTest
 			Play("wait 0");
 			Assert.Equal(scene, Application.loadedLevelName);
 		}
-		Assert.Equal(1, Constant.score);
+		Assert.Equal(0, Constant.score);
 	}
 
 	[Fact]
@@ -151,8 +150,11 @@ public class JobTests : GameTest
 		AdManager.InitializeAdsAnalytics();
 		Assert.Contains("AdMob banner requested at the top", output.ToString());
 		Assert.Contains("Tapjoy connect requested", output.ToString());
+		Assert.DoesNotContain("AdMob banner destroyed", output.ToString());
 		AdManager.RequestBanner(true);
 		Assert.Contains("AdMob banner shown", output.ToString());
+		// The banner it replaces is destroyed.
+		Assert.Contains("AdMob banner destroyed", output.ToString());
 		AdManager.hideAdmob();
 		Assert.Contains("AdMob banner hidden", output.ToString());
 	}
