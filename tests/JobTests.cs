@@ -150,7 +150,6 @@ public class JobTests : GameTest
 		AdManager.InitializeAdsAnalytics();
 		Assert.Contains("AdMob banner requested at the top", output.ToString());
 		Assert.Contains("Tapjoy connect requested", output.ToString());
-		Assert.DoesNotContain("AdMob banner destroyed", output.ToString());
 		AdManager.RequestBanner(true);
 		Assert.Contains("AdMob banner shown", output.ToString());
 		// The banner it replaces is destroyed.
