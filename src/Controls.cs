@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine;
 
 /// <summary>
 /// Forwards input to the player only while Constant.gameInPauseState is false.
