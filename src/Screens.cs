@@ -1,14 +1,7 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class Screens
 {
-	private static Dictionary<string, int> fn;
-
-	public Screens()
-	{
-	}
-
 	private static void Game_Over()
 	{
 	}
@@ -28,33 +21,32 @@ public class Screens
 	/// </summary>
 	public static void gotoScreen(string sceneName)
 	{
-		Constant.Log(string.Concat("gotoScreen ", sceneName));
-		string str = sceneName;
-		if (str != null)
+		Constant.Log("gotoScreen " + sceneName);
+		if (sceneName != null)
 		{
-			if (str == "GamePlayScene")
+			if (sceneName == Constant.scene.Game_Play_Scene)
 			{
 				Screens.Game_Play_Scene();
-				Application.LoadLevel("GamePlayScene");
+				Application.LoadLevel(Constant.scene.Game_Play_Scene);
 				return;
 			}
-			if (str == "MainMenu")
+			if (sceneName == Constant.scene.Main_Menu_Scene)
 			{
 				Screens.Main_Menu_Scene();
-				Application.LoadLevel("MainMenu");
+				Application.LoadLevel(Constant.scene.Main_Menu_Scene);
 				return;
 			}
-			if (str == "TutorialScene")
+			if (sceneName == Constant.scene.Tutorial_Scene)
 			{
 				Screens.Tutorial_Scene();
 				// The tutorial reuses GamePlayScene but skips the score reset.
-				Application.LoadLevel("GamePlayScene");
+				Application.LoadLevel(Constant.scene.Game_Play_Scene);
 				return;
 			}
-			if (str == "GameOver")
+			if (sceneName == Constant.scene.Game_Over)
 			{
 				Screens.Game_Over();
-				Application.LoadLevel("GameOver");
+				Application.LoadLevel(Constant.scene.Game_Over);
 				return;
 			}
 		}
