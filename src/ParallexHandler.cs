@@ -9,10 +9,6 @@ public class ParallexHandler : MonoBehaviour
 
 	private bool isStopping;
 
-	public ParallexHandler()
-	{
-	}
-
 	public void StartParallax()
 	{
 		base.StartCoroutine(this.startMovement());

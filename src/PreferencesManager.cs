@@ -32,10 +32,6 @@ public class PreferencesManager
 		}
 	}
 
-	public PreferencesManager()
-	{
-	}
-
 	/// <summary>
 	/// Achievements that were never saved read as 0.
 	/// </summary>

@@ -8,10 +8,6 @@ public class RotateObject : MonoBehaviour
 
 	private bool isRotate;
 
-	public RotateObject()
-	{
-	}
-
 	private void Start()
 	{
 		// Swings linearly between the starting rotation and zValue, taking time seconds each way.

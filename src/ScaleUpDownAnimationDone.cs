@@ -8,10 +8,6 @@ public class ScaleUpDownAnimationDone : MonoBehaviour
 
 	private float offset = -1f;
 
-	public ScaleUpDownAnimationDone()
-	{
-	}
-
 	private void Start()
 	{
 		this.scale = base.transform.localScale.y;
