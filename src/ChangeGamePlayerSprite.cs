@@ -22,8 +22,8 @@ public class ChangeGamePlayerSprite : MonoBehaviour {
 		if(Constant.gamePlayerSpriteChanged)
 		{
 			tk2dsprite = this.gameObject.GetComponent<tk2dSprite>();
-			int num = Random.Range(0,characters.Length);
-			tk2dsprite.SetSprite(characters[num]);
+			int characterIndex = Random.Range(0,characters.Length);
+			tk2dsprite.SetSprite(characters[characterIndex]);
 		}
 	}
 	

@@ -42,8 +42,8 @@ public class PreferencesManager
 
 	private int getBestScore()
 	{
-		int num = PlayerPrefs.GetInt(Constant.ScoreKey, 0);
-		if (num > this.Score)
+		int bestScore = PlayerPrefs.GetInt(Constant.ScoreKey, 0);
+		if (bestScore > this.Score)
 		{
 			PlayerPrefs.SetInt(Constant.ScoreKey, this.Score);
 		}
